@@ -33,17 +33,18 @@ namespace CompressToJPEG
                         break;
                     default:
                         Console.WriteLine("Syntax not found");
-                        break;
+                        return;
                 }
 
-                // Runs for every argument, including an unrecognised one, so the file is rewritten
-                // in its current transfer syntax rather than left untouched.
+                // Runs only for a recognised argument; an unrecognised one returns above and
+                // leaves the file untouched.
                 dicomFile.Save(filePath);
             }
 
             catch (System.Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                Environment.ExitCode = 1;
                 return;
             }
         }
